@@ -1,0 +1,24 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test plays typed commands through the start's own world, in a data folder of its own.
+public abstract class World
+{
+    protected World() => Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+
+    protected static string Play(string commands)
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        Program.Run(new StringReader(commands));
+        return output.ToString();
+    }
+
+    protected static GameObject Get(string name) => GameObject.All.Find(o => o.name == name);
+
+    protected static string TextOf(string name) => Get(name).GetComponent<UnityEngine.UI.Text>().text;
+}
