@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
@@ -103,9 +104,9 @@ public class OnlineScoreTests : World, IDisposable
     }
 
     [Fact]
-    public void OnlineTableReportsAServerThatIsDown()
+    public async Task OnlineTableReportsAServerThatIsDown()
     {
-        server.StopAsync().Wait();
+        await server.StopAsync();
 
         var output = Play("GlavniMENI.HIGHSCORE\nLOAD_SAVE_HIGHSCORE.DownloadHighscores");
 
