@@ -130,7 +130,7 @@ public static class Program
     static void Call(MonoBehaviour script, string method) =>
         script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(script, null);
 
-    static GameObject Named(string name) => GameObject.All.Find(o => o.name == name) ?? throw new ArgumentException("no object named " + name);
+    public static GameObject Named(string name) => GameObject.All.Find(o => o.name == name) ?? throw new ArgumentException("no object named " + name);
 
     public static void Execute(string line)
     {

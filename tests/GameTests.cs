@@ -11,13 +11,13 @@ public class GameTests : World
         var output = Play("Panel_settings.RESTART\nPanel_settings.MAIN_MENU\ntoggle SOUND_ON/OFF off\nPanel_settings.Sound_ON_OFF\ntoggle MusicON/OFF off\nPanel_settings.Music_ON_OFF\nPanel_settings.RESUME");
 
         Assert.Equal("LoadScene prva\nLoadScene MENI\n", output.ReplaceLineEndings("\n"));
-        Assert.False(Get("Setings_panel").activeSelf);
-        Assert.Equal(0, Get("Dugme_throw").GetComponent<AudioSource>().volume);
-        Assert.Equal(0, Get("Main Camera").GetComponent<AudioSource>().volume);
+        Assert.False(Program.Named("Setings_panel").activeSelf);
+        Assert.Equal(0, Program.Named("Dugme_throw").GetComponent<AudioSource>().volume);
+        Assert.Equal(0, Program.Named("Main Camera").GetComponent<AudioSource>().volume);
 
         Play("toggle SOUND_ON/OFF off\nPanel_settings.Sound_ON_OFF\ntoggle SOUND_ON/OFF on\nPanel_settings.Sound_ON_OFF\ntoggle MusicON/OFF off\nPanel_settings.Music_ON_OFF\ntoggle MusicON/OFF on\nPanel_settings.Music_ON_OFF");
-        Assert.Equal(1, Get("Dugme_throw").GetComponent<AudioSource>().volume);
-        Assert.Equal(1, Get("Main Camera").GetComponent<AudioSource>().volume);
+        Assert.Equal(1, Program.Named("Dugme_throw").GetComponent<AudioSource>().volume);
+        Assert.Equal(1, Program.Named("Main Camera").GetComponent<AudioSource>().volume);
     }
 
     [Fact]
@@ -25,7 +25,7 @@ public class GameTests : World
     {
         Play("Panel_help.Close_Help_Panel");
 
-        Assert.False(Get("Help_Panel").activeSelf);
+        Assert.False(Program.Named("Help_Panel").activeSelf);
     }
 
     [Fact]
@@ -34,14 +34,14 @@ public class GameTests : World
         var output = Play("type unos_imena Marko\nLOAD_SAVE_HIGHSCORE.SAVE\nEndGAME_NEW.SAVE_RESULT\nEndGAME_NEW.SHOW_RESULT");
         string[] game = { "Panel_End", "Kockice", "Dugme_throw", "Dugme_Settings", "Dugme_Help", "Dugme_Exit", "Maska_Za_Dugme_Throw" };
 
-        Assert.True(Get("dugme_SAVE").activeSelf && Get("polje_za_upis_imena").activeSelf && Get("Dugme_Back").activeSelf);
-        Assert.False(Get("nepravilan_unos").activeSelf);
+        Assert.True(Program.Named("dugme_SAVE").activeSelf && Program.Named("polje_za_upis_imena").activeSelf && Program.Named("Dugme_Back").activeSelf);
+        Assert.False(Program.Named("nepravilan_unos").activeSelf);
         Assert.Equal("", TextOf("Uneseno_Ime"));
-        Assert.DoesNotContain(game, name => Get(name).activeSelf);
+        Assert.DoesNotContain(game, name => Program.Named(name).activeSelf);
 
         output = Play("EndGAME_NEW.SHOW_RESULT\nEndGAME_NEW.BACK_TO_END_PANEL\nEndGAME_NEW.NEW_GAME\nEndGAME_NEW.MAIN_MENU\nEndGAME_NEW.EXIT\nEndGAME_NEW.NEW_GAME");
-        Assert.All(game, name => Assert.True(Get(name).activeSelf));
-        Assert.False(Get("Dugme_Back").activeSelf);
+        Assert.All(game, name => Assert.True(Program.Named(name).activeSelf));
+        Assert.False(Program.Named("Dugme_Back").activeSelf);
         Assert.Equal("LoadScene prva\nLoadScene MENI\nApplication.Quit\n", output.ReplaceLineEndings("\n"));
     }
 
@@ -53,12 +53,12 @@ public class GameTests : World
         Play("type SlobodnaZBIR1 60\ntype NadoleZBIR1 63\ntype NagoreZBIR1 60\ntype NajavaZBIR1 99\nframes 20");
         foreach (var bonus in Bonuses)
         {
-            Assert.Equal(3, Get(bonus).transform.localScale.x, 3);
-            Assert.Equal(0.15, Get(bonus).GetComponent<Image>().color.a, 3);
+            Assert.Equal(3, Program.Named(bonus).transform.localScale.x, 3);
+            Assert.Equal(0.15, Program.Named(bonus).GetComponent<Image>().color.a, 3);
         }
 
         Play("type SlobodnaZBIR1 60\ntype NadoleZBIR1 63\ntype NagoreZBIR1 60\ntype NajavaZBIR1 99\nframes 95\nframes 50");
-        Assert.All(Bonuses, bonus => Assert.Equal(0, Get(bonus).GetComponent<Image>().color.a));
+        Assert.All(Bonuses, bonus => Assert.Equal(0, Program.Named(bonus).GetComponent<Image>().color.a));
     }
 
     [Fact]
@@ -66,24 +66,24 @@ public class GameTests : World
     {
         Play("type SlobodnaZBIR1 59\ntype NagoreZBIR1 1\nframes 30");
 
-        Assert.All(Bonuses, bonus => Assert.Equal((1f, 1f), (Get(bonus).transform.localScale.x, Get(bonus).GetComponent<Image>().color.a)));
+        Assert.All(Bonuses, bonus => Assert.Equal((1f, 1f), (Program.Named(bonus).transform.localScale.x, Program.Named(bonus).GetComponent<Image>().color.a)));
     }
 
     [Fact]
     public void BlinkerFadesToRedAndBack()
     {
         Play("frames 1");
-        Assert.Equal(0.97, Get("blinker").GetComponent<Image>().color.g, 3);
+        Assert.Equal(0.97, Program.Named("blinker").GetComponent<Image>().color.g, 3);
 
         Play("frames 40");
-        Assert.Equal(0.19, Get("blinker").GetComponent<Image>().color.g, 3);
+        Assert.Equal(0.19, Program.Named("blinker").GetComponent<Image>().color.g, 3);
     }
 
     [Fact]
     public void DieIsThrownByReturnAndLogsTheFaceUp()
     {
         var output = Play("key Return\nframes 1\nframes 1\nturn Kockica 90 0 0\nframes 1");
-        var body = Get("Kockica").GetComponent<Rigidbody>();
+        var body = Program.Named("Kockica").GetComponent<Rigidbody>();
 
         Assert.Equal(1000, body.force.magnitude, 1);
         Assert.Equal(1000, body.torque.magnitude, 1);

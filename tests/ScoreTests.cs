@@ -16,7 +16,7 @@ public class LocalScoreTests : World
     public void SavingAResultAppendsItToTheFileAndHidesTheEntry()
     {
         Play("EndGAME_NEW.SAVE_RESULT\ntype unos_imena Marko\ntype Rezultat_Partije 245\nLOAD_SAVE_HIGHSCORE.LOCAL_SAVE");
-        Assert.DoesNotContain(new[] { "polje_za_upis_imena", "dugme_SAVE", "dugme_SAVE_RESULT" }, name => Get(name).activeSelf);
+        Assert.DoesNotContain(new[] { "polje_za_upis_imena", "dugme_SAVE", "dugme_SAVE_RESULT" }, name => Program.Named(name).activeSelf);
 
         Play("type unos_imena Jovana\ntype Rezultat_Partije 300\nLOAD_SAVE_HIGHSCORE.LOCAL_SAVE");
         var saved = System.IO.File.ReadAllText(File);
@@ -30,7 +30,7 @@ public class LocalScoreTests : World
         Play("EndGAME_NEW.SAVE_RESULT\ntype unos_imena Ana\ntype Rezultat_Partije 245\nLOAD_SAVE_HIGHSCORE.LOCAL_SAVE");
 
         Assert.False(System.IO.File.Exists(File));
-        Assert.True(Get("polje_za_upis_imena").activeSelf);
+        Assert.True(Program.Named("polje_za_upis_imena").activeSelf);
     }
 
     [Fact]
@@ -45,13 +45,13 @@ public class LocalScoreTests : World
         Assert.Equal(("110", "Igrac11"), (TextOf("LabelaRezultat0"), TextOf("ImeRez0")));
         Assert.Equal("20", TextOf("LabelaRezultat9"));
         Assert.NotEqual("------", TextOf("Vreme9"));
-        Assert.False(Get("panel_HIGHSCORE_MENU").activeSelf);
-        Assert.Equal(-105, Get("panel_HighScore_Local").GetComponent<RectTransform>().anchoredPosition.y);
+        Assert.False(Program.Named("panel_HIGHSCORE_MENU").activeSelf);
+        Assert.Equal(-105, Program.Named("panel_HighScore_Local").GetComponent<RectTransform>().anchoredPosition.y);
 
         Play("GlavniMENI.HIGHSCORE\nLOAD_SAVE_HIGHSCORE.LOCAL_LOAD_HIGHSCORES\nPanel_HIGHSCORE_LOKAL.BACK");
         Assert.Equal("------", TextOf("ImeRez0"));
-        Assert.True(Get("panel_HIGHSCORE_MENU").activeSelf);
-        Assert.Equal(-1320, Get("panel_HighScore_Local").GetComponent<RectTransform>().anchoredPosition.y);
+        Assert.True(Program.Named("panel_HIGHSCORE_MENU").activeSelf);
+        Assert.Equal(-1320, Program.Named("panel_HighScore_Local").GetComponent<RectTransform>().anchoredPosition.y);
     }
 }
 
@@ -77,7 +77,7 @@ public class OnlineScoreTests : World, IDisposable
 
         Assert.Equal("Upload Successful", output.Trim());
         Assert.Matches(@"^Marko Polo\d{6}\|245\|", new WWW("http://dreamlo.com/lb/YOUR_DREAMLO_PUBLIC_CODE/pipe/").text);
-        Assert.False(Get("polje_za_upis_imena").activeSelf || Get("dugme_SAVE").activeSelf || Get("nepravilan_unos").activeSelf);
+        Assert.False(Program.Named("polje_za_upis_imena").activeSelf || Program.Named("dugme_SAVE").activeSelf || Program.Named("nepravilan_unos").activeSelf);
     }
 
     [Fact]
@@ -86,7 +86,7 @@ public class OnlineScoreTests : World, IDisposable
         var output = Play("EndGAME_NEW.SAVE_RESULT\ntype unos_imena Ana\ntype Rezultat_Partije 245\nLOAD_SAVE_HIGHSCORE.SAVE");
 
         Assert.Equal("", output);
-        Assert.True(Get("nepravilan_unos").activeSelf);
+        Assert.True(Program.Named("nepravilan_unos").activeSelf);
         Assert.Equal("", new WWW("http://dreamlo.com/lb/YOUR_DREAMLO_PUBLIC_CODE/pipe/").text);
     }
 
@@ -99,8 +99,8 @@ public class OnlineScoreTests : World, IDisposable
         Assert.Equal(("245", "Marko Polo"), (TextOf("GLabelaRezultat1"), TextOf("GImeRez1")));
         Assert.NotEqual("------", TextOf("GVreme1"));
         Assert.Equal("------", TextOf("GImeRez2"));
-        Assert.False(Get("panel_HIGHSCORE_MENU").activeSelf);
-        Assert.Equal(new Vector2(0, -8), Get("panel_Highscore_GLOBAL_0_20").GetComponent<RectTransform>().anchoredPosition);
+        Assert.False(Program.Named("panel_HIGHSCORE_MENU").activeSelf);
+        Assert.Equal(new Vector2(0, -8), Program.Named("panel_Highscore_GLOBAL_0_20").GetComponent<RectTransform>().anchoredPosition);
     }
 
     [Fact]
@@ -111,13 +111,13 @@ public class OnlineScoreTests : World, IDisposable
         var output = Play("GlavniMENI.HIGHSCORE\nLOAD_SAVE_HIGHSCORE.DownloadHighscores");
 
         Assert.StartsWith("Error Downloading: ", output);
-        Assert.True(Get("panel_HIGHSCORE_MENU").activeSelf);
+        Assert.True(Program.Named("panel_HIGHSCORE_MENU").activeSelf);
     }
 
     [Fact]
     public void OnlineTablePagesAndCloses()
     {
-        Vector2 At(string page) => Get("panel_Highscore_GLOBAL_" + page).GetComponent<RectTransform>().anchoredPosition;
+        Vector2 At(string page) => Program.Named("panel_Highscore_GLOBAL_" + page).GetComponent<RectTransform>().anchoredPosition;
 
         Play(Upload + "LOAD_SAVE_HIGHSCORE.DownloadHighscores\nPanel_HIGHSCORE_GLOBAL.NEXT20_40\nPanel_HIGHSCORE_GLOBAL.NEXT40_60\nPanel_HIGHSCORE_GLOBAL.NEXT60_80\nPanel_HIGHSCORE_GLOBAL.NEXT80_100");
         Assert.Equal(new[] { new Vector2(6000, 0), new Vector2(7000, 0), new Vector2(8000, 0), new Vector2(9000, 0), new Vector2(0, -8) }, new[] { "0_20", "20_40", "40_60", "60_80", "80_100" }.Select(At));
@@ -127,7 +127,7 @@ public class OnlineScoreTests : World, IDisposable
 
         Play(Upload + "LOAD_SAVE_HIGHSCORE.DownloadHighscores\nPanel_HIGHSCORE_GLOBAL.BACK");
         Assert.Equal("------", TextOf("GImeRez0"));
-        Assert.True(Get("panel_HIGHSCORE_MENU").activeSelf);
+        Assert.True(Program.Named("panel_HIGHSCORE_MENU").activeSelf);
         Assert.Equal(new Vector2(6000, 0), At("0_20"));
 
         Play(Upload + "LOAD_SAVE_HIGHSCORE.DownloadHighscores\nPanel_HIGHSCORE_GLOBAL.MAAIN_MENU\nLOAD_SAVE_HIGHSCORE.BACK");

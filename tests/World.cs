@@ -18,7 +18,5 @@ public abstract class World
         return output.ToString();
     }
 
-    protected static GameObject Get(string name) => GameObject.All.Find(o => o.name == name);
-
-    protected static string TextOf(string name) => Get(name).GetComponent<UnityEngine.UI.Text>().text;
+    protected static string TextOf(string name) => Program.Named(name).GetComponent<UnityEngine.UI.Text>().text;
 }
