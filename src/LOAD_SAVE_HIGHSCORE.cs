@@ -104,7 +104,7 @@ public class LOAD_SAVE_HIGHSCORE : MonoBehaviour
             string ime_from_server = entryInfo[0];
             ime_from_server = ime_from_server.Remove(ime_from_server.Length - 6);
             int rezultat_from_server = int.Parse(entryInfo[1]);
-            DateTime datum_upisa  = DateTime.Parse(entryInfo[4]);
+            DateTime datum_upisa  = DateTime.Parse(entryInfo[4], System.Globalization.CultureInfo.InvariantCulture);
 
             highscoresList[i] = new Player_DATA_forsave(ime_from_server , rezultat_from_server, datum_upisa);
             if (i == 100)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -101,6 +102,19 @@ public class OnlineScoreTests : World, IDisposable
         Assert.Equal("------", TextOf("GImeRez2"));
         Assert.False(Program.Named("panel_HIGHSCORE_MENU").activeSelf);
         Assert.Equal(new Vector2(0, -8), Program.Named("panel_Highscore_GLOBAL_0_20").GetComponent<RectTransform>().anchoredPosition);
+
+        // A device whose culture writes dates unlike the server.
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("sr-Latn-RS");
+        try
+        {
+            Play("LOAD_SAVE_HIGHSCORE.DownloadHighscores");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        Assert.Equal(("300", "Jovana"), (TextOf("GLabelaRezultat0"), TextOf("GImeRez0")));
     }
 
     [Fact]

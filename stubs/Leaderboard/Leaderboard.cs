@@ -3,6 +3,7 @@
 // lists them, best first. The two codes are given at the start: --private CODE --public CODE.
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -27,11 +28,11 @@ public static class Leaderboard
             return Results.Text("OK");
         });
 
-        // One line an entry: name|score|seconds|text|date|index.
+        // One line an entry: name|score|seconds|text|date|index, the date as the server writes it, whatever the player's culture.
         app.MapGet("/lb/{code}/pipe", (string code) => code != publicCode
             ? Results.NotFound()
             : Results.Text(string.Concat(scores.OrderByDescending(e => e.Value.Score)
-                .Select((e, i) => $"{e.Key}|{e.Value.Score}|0||{e.Value.Time:s}|{i}\n"))));
+                .Select((e, i) => $"{e.Key}|{e.Value.Score}|0||{e.Value.Time.ToString(CultureInfo.InvariantCulture)}|{i}\n"))));
 
         return app;
     }
