@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class blinker : MonoBehaviour {
     bool napred;
     bool nazad;
-    float promenjiva = 1;
+    float belina = 1;
 
 
 
@@ -16,7 +16,7 @@ public class blinker : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (promenjiva >= 1)
+        if (belina >= 1)
         {
             napred = false;
             nazad = true;
@@ -24,20 +24,20 @@ public class blinker : MonoBehaviour {
 
         if (!napred && nazad)
         {
-            promenjiva = promenjiva - 0.03f;
-            GetComponent<Image>().color =new Color(1, promenjiva, promenjiva , 1);              
+            belina = belina - 0.03f;
+            GetComponent<Image>().color =new Color(1, belina, belina , 1);              
            
         }
 
-        if (promenjiva <=0)
+        if (belina <=0)
         {
             napred = true;
             nazad = false;
         }
         if (napred && !nazad)
         {
-            promenjiva = promenjiva + 0.03f;
-            GetComponent<Image>().color =new Color(1, promenjiva, promenjiva, 1);
+            belina = belina + 0.03f;
+            GetComponent<Image>().color =new Color(1, belina, belina, 1);
         }
 
     }
