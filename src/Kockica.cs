@@ -5,9 +5,6 @@ public class Kockica : MonoBehaviour
 {
   
 
-	public Kockica() {
-	}
-
 	void Start()
     {
       
