@@ -31,7 +31,7 @@ public class GameTests : World
     [Fact]
     public void EndPanelOpensTheEntryShowsTheSheetAndLeaves()
     {
-        var output = Play("type unos_imena Marko\nLOAD_SAVE_HIGHSCORE.SAVE\nEndGAME_NEW.SAVE_RESULT\nEndGAME_NEW.SHOW_RESULT");
+        Play("type unos_imena Marko\nLOAD_SAVE_HIGHSCORE.SAVE\nEndGAME_NEW.SAVE_RESULT\nEndGAME_NEW.SHOW_RESULT");
         string[] game = { "Panel_End", "Kockice", "Dugme_throw", "Dugme_Settings", "Dugme_Help", "Dugme_Exit", "Maska_Za_Dugme_Throw" };
 
         Assert.True(Program.Named("dugme_SAVE").activeSelf && Program.Named("polje_za_upis_imena").activeSelf && Program.Named("Dugme_Back").activeSelf);
@@ -39,7 +39,7 @@ public class GameTests : World
         Assert.Equal("", TextOf("Uneseno_Ime"));
         Assert.DoesNotContain(game, name => Program.Named(name).activeSelf);
 
-        output = Play("EndGAME_NEW.SHOW_RESULT\nEndGAME_NEW.BACK_TO_END_PANEL\nEndGAME_NEW.NEW_GAME\nEndGAME_NEW.MAIN_MENU\nEndGAME_NEW.EXIT\nEndGAME_NEW.NEW_GAME");
+        var output = Play("EndGAME_NEW.SHOW_RESULT\nEndGAME_NEW.BACK_TO_END_PANEL\nEndGAME_NEW.NEW_GAME\nEndGAME_NEW.MAIN_MENU\nEndGAME_NEW.EXIT\nEndGAME_NEW.NEW_GAME");
         Assert.All(game, name => Assert.True(Program.Named(name).activeSelf));
         Assert.False(Program.Named("Dugme_Back").activeSelf);
         Assert.Equal("LoadScene prva\nLoadScene MENI\nApplication.Quit\n", output.ReplaceLineEndings("\n"));
