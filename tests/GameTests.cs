@@ -31,7 +31,7 @@ public class GameTests : World
     [Fact]
     public void EndPanelOpensTheEntryShowsTheSheetAndLeaves()
     {
-        Play("type unos_imena Marko\nLOAD_SAVE_HIGHSCORE.SAVE\nEndGAME_NEW.SAVE_RESULT\nEndGAME_NEW.SHOW_RESULT");
+        Play("type unos_imena Ana\nLOAD_SAVE_HIGHSCORE.SAVE\nEndGAME_NEW.SAVE_RESULT\nEndGAME_NEW.SHOW_RESULT");
         string[] game = { "Panel_End", "Kockice", "Dugme_throw", "Dugme_Settings", "Dugme_Help", "Dugme_Exit", "Maska_Za_Dugme_Throw" };
 
         Assert.True(Program.Named("dugme_SAVE").activeSelf && Program.Named("polje_za_upis_imena").activeSelf && Program.Named("Dugme_Back").activeSelf);
