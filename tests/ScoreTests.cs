@@ -131,13 +131,14 @@ public class OnlineScoreTests : World, IDisposable
     [Fact]
     public void OnlineTablePagesAndCloses()
     {
+        string[] pages = { "0_20", "20_40", "40_60", "60_80", "80_100" };
         Vector2 At(string page) => Program.Named("panel_Highscore_GLOBAL_" + page).GetComponent<RectTransform>().anchoredPosition;
 
         Play(Upload + "LOAD_SAVE_HIGHSCORE.DownloadHighscores\nPanel_HIGHSCORE_GLOBAL.NEXT20_40\nPanel_HIGHSCORE_GLOBAL.NEXT40_60\nPanel_HIGHSCORE_GLOBAL.NEXT60_80\nPanel_HIGHSCORE_GLOBAL.NEXT80_100");
-        Assert.Equal(new[] { new Vector2(6000, 0), new Vector2(7000, 0), new Vector2(8000, 0), new Vector2(9000, 0), new Vector2(0, -8) }, new[] { "0_20", "20_40", "40_60", "60_80", "80_100" }.Select(At));
+        Assert.Equal(new[] { new Vector2(6000, 0), new Vector2(7000, 0), new Vector2(8000, 0), new Vector2(9000, 0), new Vector2(0, -8) }, pages.Select(At));
 
         Play(Upload + "LOAD_SAVE_HIGHSCORE.DownloadHighscores\nPanel_HIGHSCORE_GLOBAL.NEXT20_40\nPanel_HIGHSCORE_GLOBAL.NEXT40_60\nPanel_HIGHSCORE_GLOBAL.NEXT60_80\nPanel_HIGHSCORE_GLOBAL.NEXT80_100\nPanel_HIGHSCORE_GLOBAL.BACK60_80\nPanel_HIGHSCORE_GLOBAL.BACK40_60\nPanel_HIGHSCORE_GLOBAL.BACK20_40\nPanel_HIGHSCORE_GLOBAL.BACK0_20");
-        Assert.Equal(new[] { new Vector2(0, -8), new Vector2(7000, 0), new Vector2(8000, 0), new Vector2(9000, 0), new Vector2(10000, 0) }, new[] { "0_20", "20_40", "40_60", "60_80", "80_100" }.Select(At));
+        Assert.Equal(new[] { new Vector2(0, -8), new Vector2(7000, 0), new Vector2(8000, 0), new Vector2(9000, 0), new Vector2(10000, 0) }, pages.Select(At));
 
         Play(Upload + "LOAD_SAVE_HIGHSCORE.DownloadHighscores\nPanel_HIGHSCORE_GLOBAL.BACK");
         Assert.Equal("------", TextOf("GImeRez0"));
